@@ -1,0 +1,251 @@
+// Stand-in for the Unity engine's physics: raycasts against colliders, plain Rigidbody and CharacterController,
+// and the Collision and ContactPoint objects that the host's part delivers by SendMessage.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+
+		/// <summary>
+		/// Distance along the ray to this collider, or a negative value when it is missed.
+		/// </summary>
+		internal virtual float Intersect(Ray ray, out Vector3 normal)
+		{
+			normal = Vector3.zero;
+			return -1f;
+		}
+
+		internal float SphereIntersect(Ray ray, Vector3 centre, float radius, out Vector3 normal)
+		{
+			Vector3 oc = ray.origin - centre;
+			float b = Vector3.Dot(oc, ray.direction);
+			float c = oc.sqrMagnitude - radius * radius;
+			float disc = b * b - c;
+			normal = Vector3.zero;
+			if (disc < 0f)
+				return -1f;
+			float d = -b - Mathf.Sqrt(disc);
+			if (d < 0f)
+				d = c <= 0f ? 0f : -1f;
+			if (d >= 0f)
+				normal = (ray.GetPoint(d) - centre).normalized;
+			return d;
+		}
+
+		internal float MaxScale
+		{
+			get
+			{
+				Vector3 s = transform.lossyScale;
+				return Mathf.Max(Mathf.Abs(s.x), Mathf.Max(Mathf.Abs(s.y), Mathf.Abs(s.z)));
+			}
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+
+		/// <summary>
+		/// Slab test in the box's own space, so the box follows its transform's position, rotation and
+		/// scale.
+		/// </summary>
+		internal override float Intersect(Ray ray, out Vector3 normal)
+		{
+			normal = Vector3.zero;
+			Vector3 o = transform.InverseTransformPoint(ray.origin) - center;
+			Vector3 e = transform.InverseTransformPoint(ray.origin + ray.direction) - center - o;
+			float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
+			int axis = -1;
+			float sign = 0f;
+			for (int i = 0; i < 3; i++)
+			{
+				float half = size[i] * 0.5f;
+				if (Mathf.Abs(e[i]) < 1e-9f)
+				{
+					if (o[i] < -half || o[i] > half)
+						return -1f;
+					continue;
+				}
+				float t1 = (-half - o[i]) / e[i], t2 = (half - o[i]) / e[i];
+				float s = -1f;
+				if (t1 > t2)
+				{
+					float tmp = t1;
+					t1 = t2;
+					t2 = tmp;
+					s = 1f;
+				}
+				if (t1 > tMin)
+				{
+					tMin = t1;
+					axis = i;
+					sign = s;
+				}
+				tMax = Mathf.Min(tMax, t2);
+			}
+			if (tMax < Mathf.Max(tMin, 0f))
+				return -1f;
+			if (tMin < 0f)
+				return 0f;
+			Vector3 n = Vector3.zero;
+			if (axis >= 0)
+				n[axis] = sign;
+			normal = transform.TransformDirection(n).normalized;
+			return tMin;
+		}
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+
+		internal override float Intersect(Ray ray, out Vector3 normal)
+		{
+			return SphereIntersect(ray, transform.TransformPoint(center), radius * MaxScale, out normal);
+		}
+	}
+
+	/// <summary>
+	/// Approximated plainly as the sphere that holds the capsule.
+	/// </summary>
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public float radius = 0.5f;
+		public float height = 2f;
+
+		internal override float Intersect(Ray ray, out Vector3 normal)
+		{
+			return SphereIntersect(ray, transform.TransformPoint(center), Mathf.Max(radius, height * 0.5f) * MaxScale, out normal);
+		}
+	}
+
+	/// <summary>
+	/// Moves its transform directly; there is no ground or gravity here.
+	/// </summary>
+	public class CharacterController : Collider
+	{
+		public bool isGrounded;
+
+		public bool SimpleMove(Vector3 speed)
+		{
+			transform.position += new Vector3(speed.x, 0f, speed.z) * Time.deltaTime;
+			return isGrounded;
+		}
+
+		public void Move(Vector3 motion)
+		{
+			transform.position += motion;
+		}
+	}
+
+	/// <summary>
+	/// No simulation: keeps the velocity set and the forces added.
+	/// </summary>
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public Vector3 addedForce;
+		public bool isKinematic;
+		public bool useGravity = true;
+
+		public void AddForce(Vector3 force)
+		{
+			addedForce += force;
+		}
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider { get; set; }
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+
+		public Transform transform
+		{
+			get { return collider == null ? null : collider.transform; }
+		}
+	}
+
+	public struct ContactPoint
+	{
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public Collider thisCollider { get; set; }
+		public Collider otherCollider { get; set; }
+	}
+
+	public class Collision
+	{
+		public Collider collider { get; set; }
+		public ContactPoint[] contacts { get; set; }
+		public Vector3 relativeVelocity { get; set; }
+
+		public GameObject gameObject
+		{
+			get { return collider.gameObject; }
+		}
+
+		public Transform transform
+		{
+			get { return collider.transform; }
+		}
+	}
+
+	public static class Physics
+	{
+		public const int DefaultRaycastLayers = ~4;
+		internal static readonly List<KeyValuePair<Collider, Collider>> ignored = new List<KeyValuePair<Collider, Collider>>();
+
+		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
+		{
+			ignored.Add(new KeyValuePair<Collider, Collider>(collider1, collider2));
+		}
+
+		internal static bool Ignores(Collider a, Collider b)
+		{
+			return ignored.Any(p => (p.Key == a && p.Value == b) || (p.Key == b && p.Value == a));
+		}
+
+		/// <summary>
+		/// Nearest hit among enabled colliders on active objects whose layer is in the mask.
+		/// </summary>
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			hitInfo = new RaycastHit();
+			float best = float.PositiveInfinity;
+			foreach (Collider c in Object.FindObjectsOfType<Collider>())
+			{
+				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0)
+					continue;
+				Vector3 n;
+				float d = c.Intersect(ray, out n);
+				if (d >= 0f && d <= maxDistance && d < best)
+				{
+					best = d;
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d), normal = n, distance = d };
+				}
+			}
+			return hitInfo.collider != null;
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
+		}
+
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
+		{
+			RaycastHit hit;
+			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
+		}
+	}
+}
