@@ -3,7 +3,7 @@ using UnityEngine;
 public class ScreenShotScript : MonoBehaviour
 {
     private string folderPath;
-    private string filename;
+    private string filename = "ScreenShotCount";
     void Start()
     {
         folderPath = Application.dataPath;
