@@ -11,7 +11,8 @@ namespace UnityEngine
 		public bool isTrigger;
 
 		/// <summary>
-		/// Distance along the ray to this collider, or a negative value when it is missed.
+		/// Distance along the ray to this collider, or a negative value when it is missed; as in the engine, a ray
+		/// that starts inside a collider does not hit it.
 		/// </summary>
 		internal virtual float Intersect(Ray ray, out Vector3 normal)
 		{
@@ -30,7 +31,7 @@ namespace UnityEngine
 				return -1f;
 			float d = -b - Mathf.Sqrt(disc);
 			if (d < 0f)
-				d = c <= 0f ? 0f : -1f;
+				return -1f;
 			if (d >= 0f)
 				normal = (ray.GetPoint(d) - centre).normalized;
 			return d;
@@ -92,7 +93,7 @@ namespace UnityEngine
 			if (tMax < Mathf.Max(tMin, 0f))
 				return -1f;
 			if (tMin < 0f)
-				return 0f;
+				return -1f;
 			Vector3 n = Vector3.zero;
 			if (axis >= 0)
 				n[axis] = sign;
