@@ -17,6 +17,7 @@ public class FinalSceneScript : MonoBehaviour {
 	public AudioClip ClickSound;
 
 	public GameObject removeAds;
+	public PurchaseHandler PH;
 
 	void OnApplicationQuit() {
 		Debug.Log("   *****   Unity3D :     OnApplicationQuit()    called");
@@ -162,6 +163,6 @@ public class FinalSceneScript : MonoBehaviour {
 	}
 
 	public void RemveAdsClick(){
-
+		PH.Purchase("removeAds");
 	}
 }

@@ -35,8 +35,7 @@ public class MopubTestingScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Picks a location from the ad unit id, falling back to the main menu, but does not pass it
-	/// on.
+	/// Picks a location from the ad unit id, falling back to the main menu, and loads the ad unit.
 	/// </summary>
 	public void loadInterstitial( string adUnit ) {
 
@@ -53,6 +52,8 @@ public class MopubTestingScript : MonoBehaviour {
 			locMethod = MoPubAds._locGameOver;
 
 		}
+
+		MoPubAds.loadAd( adUnit );
 
 	}
 
@@ -71,6 +72,8 @@ public class MopubTestingScript : MonoBehaviour {
 			locMethod = MoPubAds._locGameOver;
 
 		}
+
+		MoPubAds.showAd( adUnit );
 
 	}
 

@@ -17,7 +17,7 @@ public class UIButtonHelper : MonoBehaviour {
 
 	public void feedBack()
 	{
-
+		AGameUtils.SendFeedbackMail();
 	}
 
 	public void Load_Level(int load_level)
@@ -29,17 +29,19 @@ public class UIButtonHelper : MonoBehaviour {
 	public void More_Apps()
 	{
 		Debug.Log("[UIButtonHelper]           More_Apps");
+		Application.OpenURL(GameConstants.MORE_APPS_URL);
 	}
 
 	public void RateUs()
 	{
 		Debug.Log("[UIButtonHelper]           RateUs");
+		AGameUtils.rateUsLink();
 	}
 
 	public void Rate_Us(GameObject Rate_us_dialogue,GameObject GameOver_Dilogue)
 	{
 		Debug.Log("[UIButtonHelper]           Rate_Us");
-		PlayerPrefs.SetString("rateUs", "rated");
+		PlayerPrefs.SetString("rateUsDialog", "rated");
 		PlayerPrefs.Save();
 		GameOver_Dilogue.SetActive(true);
 		Rate_us_dialogue.SetActive(false);
@@ -80,11 +82,12 @@ public class UIButtonHelper : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only logs; no restart happens here.
+	/// Reloads the current level.
 	/// </summary>
 	public void Restart_Level(GameObject next)
 	{
 		Debug.Log("[UIButtonHelper]           Restart_Level");
+		Application.LoadLevel(Application.loadedLevel);
 	}
 
 	public void SetActive_True(GameObject obj)
