@@ -41,7 +41,14 @@ public class JeepFiring : MonoBehaviour {
 
     public void OnFire()
     {
-
+        if (isfire)
+        {
+            Spark.SetActive(true);
+            isfire = false;
+            StartCoroutine(Waitforspark(0.3f));
+            if (hit.collider != null && hit.collider.tag == "Enemy")
+                StartCoroutine(blood(0.3f));
+        }
     }
     IEnumerator blood(float t)
     {
