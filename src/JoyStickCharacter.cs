@@ -68,7 +68,7 @@ public class JoyStickCharacter : MonoBehaviour
 					}
 				// Pulling back turns the character around once; pushing forward restores child
 				// rotations and clears the flag.
-				if(isFirstTime180)
+				if(!isFirstTime180)
 				{
 					is180 = true;
 				}

@@ -33,6 +33,7 @@ public class iTween : MonoBehaviour
 	string onComplete;
 	GameObject onCompleteTarget;
 	bool finished;
+	Hashtable args;
 
 	/// <summary>
 	/// Builds a table from key/value pairs; keys are lower-cased.
@@ -86,11 +87,16 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, Hashtable args, Kind kind, Vector3 start, Vector3 end)
 	{
-		// A newer tween of the same kind replaces the older one on the same object.
+		// A newer tween of the same kind replaces the older one on the same object; one identical to
+		// the running tween is dropped, so a tween asked for every frame runs on (iTween's conflict check).
 		foreach (iTween other in FindObjectsOfType<iTween>())
 		{
 			if (other.gameObject == target && other.kind == kind && !other.finished)
 			{
+				if (Same(other.args, args))
+				{
+					return;
+				}
 				other.finished = true;
 				Destroy(other);
 			}
@@ -98,12 +104,29 @@ public class iTween : MonoBehaviour
 
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
+		tween.args = args;
 		tween.from = start;
 		tween.to = end;
 		tween.duration = Number(args, "time", 1f);
 		tween.easeType = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
 		tween.onComplete = args.Contains("oncomplete") ? (string)args["oncomplete"] : null;
 		tween.onCompleteTarget = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : target;
+	}
+
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count)
+		{
+			return false;
+		}
+		foreach (DictionaryEntry entry in b)
+		{
+			if (!a.Contains(entry.Key) || !Equals(a[entry.Key], entry.Value))
+			{
+				return false;
+			}
+		}
+		return true;
 	}
 
 	void Update()
