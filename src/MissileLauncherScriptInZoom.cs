@@ -166,8 +166,8 @@ public class MissileLauncherScriptInZoom : MonoBehaviour {
 
 	public void FireOneShot()
 	{
-		   float x = Screen.width;
-			float y = Screen.height;
+		   float x = Screen.width/2;
+			float y = Screen.height/2;
 			
 			// if I want to have a ray in between for tracking enemy fighters
 			Ray PlayerCameraPoint = PlayerCamera.ScreenPointToRay(new Vector3(x,y,0));

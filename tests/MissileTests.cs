@@ -90,8 +90,10 @@ public class MissileTests : SceneTest
 		hud.transform.position = new Vector3(0, 1000, 0);
 		GameObject button = Box("FireButton", "FireButton", new Vector3(0, 1000, 10));
 		Camera sight = GameObject.Find("FrontViewCamera").GetComponent<Camera>();
-		GameObject yacht = Box("Yacht", "Yacht", sight.ScreenPointToRay(new Vector3(800, 480)).GetPoint(60));
-		GameObject fighter = Box("Fighter", "EnemyFighter", new Vector3(0, 0, 60));
+		GameObject yacht = Box("Yacht", "Yacht", sight.ScreenPointToRay(new Vector3(400, 240)).GetPoint(60));
+		Camera plainSight = Comp<Camera>("PlainSight");
+		plainSight.transform.position = new Vector3(100, 0, 0);
+		GameObject fighter = Box("Fighter", "EnemyFighter", new Vector3(100, 0, 60));
 		GameObject timer = Prefab("Timer", typeof(Timer));
 		GameObject missile = Prefab("Missile", typeof(Rigidbody), typeof(SphereCollider), typeof(MissileTrajectory));
 		GameObject bullet = Prefab("Bullet", typeof(Rigidbody), typeof(SphereCollider));
@@ -111,7 +113,7 @@ public class MissileTests : SceneTest
 		zoom.Muzzle2 = Obj("Muzzle2");
 		MissileLauncherCSharp plain = Box("Launcher2", "Untagged", new Vector3(9, -20, 0)).AddComponent<MissileLauncherCSharp>();
 		plain.HUDCamera = hud;
-		plain.PlayerCamera = sight;
+		plain.PlayerCamera = plainSight;
 		plain.prefab_timer = timer;
 		plain.missile = missile;
 		plain.SpawnPosition = spawn;
