@@ -32,8 +32,7 @@ namespace UnityEngine
 			float d = -b - Mathf.Sqrt(disc);
 			if (d < 0f)
 				return -1f;
-			if (d >= 0f)
-				normal = (ray.GetPoint(d) - centre).normalized;
+			normal = (ray.GetPoint(d) - centre).normalized;
 			return d;
 		}
 
