@@ -193,11 +193,6 @@ namespace UnityEngine
 			Application.Log(Convert.ToString(message, CultureInfo.InvariantCulture), string.Empty, LogType.Log);
 		}
 
-		public static void LogWarning(object message)
-		{
-			Application.Log(Convert.ToString(message, CultureInfo.InvariantCulture), string.Empty, LogType.Warning);
-		}
-
 		public static void LogError(object message)
 		{
 			Application.Log(Convert.ToString(message, CultureInfo.InvariantCulture), string.Empty, LogType.Error);

@@ -121,8 +121,8 @@ namespace UnityEngine
 			Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
 			if (Physics.Ignores(ca, cb))
 				return;
-			a.SendMessage("OnCollisionEnter", new Collision { collider = cb, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = ca, otherCollider = cb } } }, SendMessageOptions.DontRequireReceiver);
-			b.SendMessage("OnCollisionEnter", new Collision { collider = ca, contacts = new[] { new ContactPoint { point = point, normal = -normal, thisCollider = cb, otherCollider = ca } } }, SendMessageOptions.DontRequireReceiver);
+			a.SendMessage("OnCollisionEnter", new Collision { collider = cb, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = ca } } }, SendMessageOptions.DontRequireReceiver);
+			b.SendMessage("OnCollisionEnter", new Collision { collider = ca, contacts = new[] { new ContactPoint { point = point, normal = -normal, thisCollider = cb } } }, SendMessageOptions.DontRequireReceiver);
 		}
 
 		/// <summary>

@@ -316,11 +316,6 @@ namespace UnityEngine
 			return EngineHost.sceneObjects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public void SendMessage(string methodName)
 		{
 			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
@@ -428,11 +423,6 @@ namespace UnityEngine
 		public T GetComponentInParent<T>()
 		{
 			return gameObject.GetComponentInParent<T>();
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return gameObject.CompareTag(tag);
 		}
 
 		public void SendMessage(string methodName)

@@ -132,12 +132,10 @@ namespace UnityEngine
 	/// </summary>
 	public class CharacterController : Collider
 	{
-		public bool isGrounded;
-
 		public bool SimpleMove(Vector3 speed)
 		{
 			transform.position += new Vector3(speed.x, 0f, speed.z) * Time.deltaTime;
-			return isGrounded;
+			return false;
 		}
 
 		public void Move(Vector3 motion)
@@ -153,8 +151,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public Vector3 addedForce;
-		public bool isKinematic;
-		public bool useGravity = true;
 
 		public void AddForce(Vector3 force)
 		{
@@ -180,14 +176,12 @@ namespace UnityEngine
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
 		public Collider thisCollider { get; set; }
-		public Collider otherCollider { get; set; }
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; set; }
 		public ContactPoint[] contacts { get; set; }
-		public Vector3 relativeVelocity { get; set; }
 
 		public GameObject gameObject
 		{
@@ -240,12 +234,6 @@ namespace UnityEngine
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
 		}
 	}
 }
