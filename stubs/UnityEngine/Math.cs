@@ -71,11 +71,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Normalize()
-		{
-			this = normalized;
-		}
-
 		public static float Distance(Vector3 a, Vector3 b)
 		{
 			return (a - b).magnitude;
@@ -94,12 +89,6 @@ namespace UnityEngine
 		public static Vector3 Scale(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		}
-
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
@@ -213,29 +202,9 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y; } }
 		public float magnitude { get { return MathF.Sqrt(x * x + y * y); } }
-
-		public Vector2 normalized
-		{
-			get
-			{
-				float mag = magnitude;
-				return mag > kEpsilon ? this / mag : zero;
-			}
-		}
-
-		public static float Distance(Vector2 a, Vector2 b)
-		{
-			return (a - b).magnitude;
-		}
-
-		public static float Dot(Vector2 lhs, Vector2 rhs)
-		{
-			return lhs.x * rhs.x + lhs.y * rhs.y;
-		}
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -406,12 +375,6 @@ namespace UnityEngine
 			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 		}
 
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			float dot = Mathf.Min(MathF.Abs(Dot(a, b)), 1f);
-			return dot > 1f - kEpsilon ? 0f : MathF.Acos(dot) * 2f * Mathf.Rad2Deg;
-		}
-
 		public Vector3 eulerAngles
 		{
 			get
@@ -536,50 +499,13 @@ namespace UnityEngine
 			return value > 1f ? 1f : value;
 		}
 
-		public static float Sin(float f) { return MathF.Sin(f); }
-		public static float Cos(float f) { return MathF.Cos(f); }
 		public static float Tan(float f) { return MathF.Tan(f); }
-		public static float Asin(float f) { return MathF.Asin(f); }
-		public static float Acos(float f) { return MathF.Acos(f); }
-		public static float Atan2(float y, float x) { return MathF.Atan2(y, x); }
 		public static float Sqrt(float f) { return MathF.Sqrt(f); }
-		public static float Pow(float f, float p) { return MathF.Pow(f, p); }
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
-
-		public static float Lerp(float a, float b, float t)
-		{
-			return a + (b - a) * Clamp01(t);
-		}
-
-		public static float InverseLerp(float a, float b, float value)
-		{
-			return a != b ? Clamp01((value - a) / (b - a)) : 0f;
-		}
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (MathF.Abs(target - current) <= maxDelta)
-			{
-				return target;
-			}
-			return current + Sign(target - current) * maxDelta;
-		}
 
 		public static bool Approximately(float a, float b)
 		{
 			return MathF.Abs(b - a) < Max(0.000001f * Max(MathF.Abs(a), MathF.Abs(b)), Epsilon * 8f);
 		}
-
-		public static float Repeat(float t, float length)
-		{
-			return Clamp(t - MathF.Floor(t / length) * length, 0f, length);
-		}
-
-		public static float Round(float f) { return MathF.Round(f); }
-		public static float Floor(float f) { return MathF.Floor(f); }
-		public static int FloorToInt(float f) { return (int)MathF.Floor(f); }
-		public static int RoundToInt(float f) { return (int)MathF.Round(f); }
-		public static int CeilToInt(float f) { return (int)MathF.Ceiling(f); }
 	}
 
 	public static class Random
@@ -631,15 +557,9 @@ namespace UnityEngine
 		}
 
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
-		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
 		public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
-		public static Color cyan { get { return new Color(0f, 1f, 1f, 1f); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
 		public static bool operator ==(Color lhs, Color rhs)
 		{
@@ -685,35 +605,12 @@ namespace UnityEngine
 		public float width { get { return m_Width; } set { m_Width = value; } }
 		public float height { get { return m_Height; } set { m_Height = value; } }
 
-		public float xMin { get { return m_XMin; } set { float oldXMax = xMax; m_XMin = value; m_Width = oldXMax - m_XMin; } }
-		public float yMin { get { return m_YMin; } set { float oldYMax = yMax; m_YMin = value; m_Height = oldYMax - m_YMin; } }
-		public float xMax { get { return m_Width + m_XMin; } set { m_Width = value - m_XMin; } }
-		public float yMax { get { return m_Height + m_YMin; } set { m_Height = value - m_YMin; } }
-
-		public Vector2 center
-		{
-			get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); }
-			set { m_XMin = value.x - m_Width / 2f; m_YMin = value.y - m_Height / 2f; }
-		}
-
-		public Vector2 position
-		{
-			get { return new Vector2(m_XMin, m_YMin); }
-			set { m_XMin = value.x; m_YMin = value.y; }
-		}
-
-		public Vector2 size
-		{
-			get { return new Vector2(m_Width, m_Height); }
-			set { m_Width = value.x; m_Height = value.y; }
-		}
+		public float xMin { get { return m_XMin; } }
+		public float yMin { get { return m_YMin; } }
+		public float xMax { get { return m_Width + m_XMin; } }
+		public float yMax { get { return m_Height + m_YMin; } }
 
 		public bool Contains(Vector2 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		public bool Contains(Vector3 point)
 		{
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
