@@ -22,27 +22,23 @@ public class EventBroadcaster : MonoBehaviour {
 	
 	}
 
-    /// <summary>
-    /// Raising an event with no subscribers throws NullReferenceException, so a listener must be
-    /// registered before any of these methods are called.
-    /// </summary>
     public void ObjectDestroyed()
     {
-        ObjectDestroyedEventMsg(); // Send the ObjectDestroyedEventMsg
+        if (ObjectDestroyedEventMsg != null) ObjectDestroyedEventMsg(); // Send the ObjectDestroyedEventMsg
     }
     public void DroneHealth()
     {
-        DroneHealthEventMsg(); // Send the DroneHealthEventMsg
+        if (DroneHealthEventMsg != null) DroneHealthEventMsg(); // Send the DroneHealthEventMsg
     }
 
 
     public void HeliBulletCollision()
     {
-        HeliBulletEventMsg();
+        if (HeliBulletEventMsg != null) HeliBulletEventMsg();
     }
 
     public void MineHitCollision()
     {
-        MineHitCollisionEventMsg();
+        if (MineHitCollisionEventMsg != null) MineHitCollisionEventMsg();
     }
 }

@@ -1,12 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// Scene object named "GameController"; receives resume, main-menu and blast-camera messages.
+/// Scene object named "GameController"; receives pause, resume, main-menu and blast-camera messages.
 /// </summary>
 public class GameController : MonoBehaviour
 {
 	public GameObject PauseLayer;
 	public GameObject BlastCamera;
+
+	public void GamePause()
+	{
+		Constants.isGamePaused = true;
+		Time.timeScale = 0;
+		PauseLayer.SetActive(true);
+	}
 
 	public void GameResume()
 	{

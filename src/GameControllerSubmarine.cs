@@ -155,6 +155,7 @@ public class GameControllerSubmarine : MonoBehaviour
     public void OnSwitchWeapon()
     {
         isgunship = !isgunship;
+        Constants.isMachineGunSelected = isgunship;
         if (isgunship)
         {
             gunfirebutton.SetActive(true);

@@ -78,6 +78,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 			            Quaternion.identity), 2f);
 			
 			Constants.playerHealth -= 5;
+			GameObject.Find("Broadcaster").SendMessage("HeliBulletCollision");
 		}
 	}
 

@@ -44,4 +44,12 @@ public class MineCollisionScript : MonoBehaviour {
 		Object.Destroy(gameObject);
 		
 	}
+
+	void OnCollisionEnter(Collision collision)
+	{
+		if (collision.gameObject == PLayer)
+		{
+			GameObject.Find("Broadcaster").SendMessage("MineHitCollision");
+		}
+	}
 }

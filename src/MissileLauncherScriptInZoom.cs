@@ -78,6 +78,7 @@ public class MissileLauncherScriptInZoom : MonoBehaviour {
 
 
 				Debug.Log("cross focus check got ot red");
+				CrossHairImage.GetComponent<SpriteRenderer>().sprite = CrossHairRed;
 			}
 
 		} else {

@@ -93,6 +93,11 @@ public class Way_Points : MonoBehaviour {
 		// A node counts as reached within 2 units of path.nodes[currentNodeIndex].
 		if((transform.position-path.nodes[currentNodeIndex].transform.position).magnitude<2.0f)
 		{
+			if(currentNodeIndex == path.nodes.Length - 1)
+			{
+				follow=false;
+				return;
+			}
 			currentNodeIndex++;
 			objectToMoveTowards=path.nodes[currentNodeIndex];
 		}

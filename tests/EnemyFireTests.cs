@@ -19,7 +19,7 @@ public class EnemyFireTests : SceneTest
 		launcher.missilePrefab.GetComponent<HeliMissileBulletHandler>().explosion = Prefab("Explosion");
 
 		GameObject enemy = Route("Enemy");
-		GameObject plane = Obj("PlayerPlane");
+		GameObject plane = Obj("PlayerPlane", null, typeof(BoxCollider));
 		enemy.AddComponent<TestPlaneFollowScript>().Plane = plane;
 		EnmeyFiringScript gun = enemy.AddComponent<EnmeyFiringScript>();
 		gun.spooner = enemy;
@@ -40,6 +40,7 @@ public class EnemyFireTests : SceneTest
 		Assert.InRange(Vector3.Angle(missile.GetComponent<Rigidbody>().velocity, sub.transform.position - missile.transform.position), 0f, 1f);
 		EngineHost.Collide(missile.gameObject, sub, sub.transform.position, Vector3.up);
 		Assert.Equal(95f, Constants.playerHealth);
+		Assert.Equal(0.95f, bar.HealthBar.transform.localScale.x, 4);
 		EngineHost.Step();
 		Assert.False(missile);
 		Assert.Equal(1, Count("Explosion(Clone)"));
@@ -50,9 +51,9 @@ public class EnemyFireTests : SceneTest
 		Assert.Equal(0, Count("HeliMissile(Clone)") + Count("Bullet(Clone)"));
 		Assert.True(enemy.GetComponent<Way_Points>().enabled);
 
-		GameObject.Find("Broadcaster").SendMessage("HeliBulletCollision");
-		Assert.Equal(0.95f, bar.HealthBar.transform.localScale.x, 4);
-		GameObject.Find("Broadcaster").SendMessage("MineHitCollision");
+		GameObject mine = Obj("Mine", null, typeof(SphereCollider), typeof(MineCollisionScript));
+		EngineHost.Step();
+		EngineHost.Collide(mine, plane, plane.transform.position, Vector3.up);
 		Assert.False(bar.HealthBar.activeSelf);
 		Assert.False(Logged("Exception"));
 	}

@@ -109,6 +109,7 @@ public class MissileTests : SceneTest
 		zoom.SpawnPosition = zoom.MachineGunSpawnPosition = spawn;
 		zoom.gunpipe = Obj("GunPipe", null, typeof(Animation));
 		zoom.CrossHairImage = Obj("CrossHair", null, typeof(SpriteRenderer));
+		zoom.CrossHairRed = new Sprite();
 		zoom.Muzzle1 = Obj("Muzzle1");
 		zoom.Muzzle2 = Obj("Muzzle2");
 		MissileLauncherCSharp plain = Box("Launcher2", "Untagged", new Vector3(9, -20, 0)).AddComponent<MissileLauncherCSharp>();
@@ -117,8 +118,12 @@ public class MissileTests : SceneTest
 		plain.prefab_timer = timer;
 		plain.missile = missile;
 		plain.SpawnPosition = spawn;
+		GameControllerSubmarine ship = Comp<GameControllerSubmarine>("ShipController");
+		ship.enabled = false;
+		Play.Fill(ship, "Missilefirbutton", "gunfirebutton", "gunship");
 
 		EngineHost.Step();
+		Assert.Same(zoom.CrossHairRed, zoom.CrossHairImage.GetComponent<SpriteRenderer>().sprite);
 		Tap(hud, button);
 		Tap(hud, button, 1.9f);
 		Assert.Equal(0, Count("Missile(Clone)"));
@@ -126,7 +131,7 @@ public class MissileTests : SceneTest
 		Tap(hud, button);
 		Assert.Equal(new[] { yacht, fighter }, UnityEngine.Object.FindObjectsOfType<MissileTrajectory>().Select(m => m.Target));
 
-		Constants.isMachineGunSelected = true;
+		ship.OnSwitchWeapon();
 		Tap(hud, button);
 		Assert.True(zoom.Muzzle1.activeSelf && zoom.Muzzle2.activeSelf);
 		Tap(hud, button);
@@ -139,7 +144,7 @@ public class MissileTests : SceneTest
 		Assert.True(GameObject.Find("Bullet(Clone)").GetComponent<Rigidbody>().addedForce == new Vector3(0, 0, 20000));
 		Assert.Equal("", zoom.gunpipe.GetComponent<Animation>().playing);
 		Assert.Equal(new[] { sound.MissileLaunchSound, sound.MachineGunSound, sound.MachineGunSound }, sound.GetComponent<AudioSource>().oneShots);
-		Constants.isMachineGunSelected = false;
+		ship.OnSwitchWeapon();
 
 		torpedolauncher torpedo = Comp<torpedolauncher>("Torpedo");
 		torpedo.sponer = spawn;
@@ -192,7 +197,8 @@ public class MissileTests : SceneTest
 		Rigidbody body = missile.GetComponent<Rigidbody>();
 		Assert.InRange(Vector3.Angle(body.velocity, yacht.transform.position), 0f, 5f);
 		Assert.Equal(1.6f, body.velocity.magnitude, 3);
-		missile.Target = Box("Boat", "WoodenBoat", new Vector3(0, 0, -40));
+		GameObject boat = Box("Boat", "WoodenBoat", new Vector3(0, 0, -40));
+		missile.Target = boat;
 		EngineHost.Step();
 		Assert.Null(missile.Target);
 
@@ -223,6 +229,13 @@ public class MissileTests : SceneTest
 		Assert.False(shell || rocket || navy);
 		Assert.Equal(2, Count("Explosion(Clone)"));
 		Assert.True(enemy);
+		Dispose();
+		MissileTrajectory unheard = Shot<MissileTrajectory>("Missile");
+		unheard.explosion = explosion;
+		EngineHost.Collide(unheard.gameObject, boat, boat.transform.position, Vector3.up);
+		EngineHost.Step();
+		Assert.False(boat || unheard);
+		Assert.Equal(1, Broadcasts);
 		Assert.False(Logged("Exception"));
 	}
 

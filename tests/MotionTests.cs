@@ -171,5 +171,11 @@ public class MotionTests : HostTest
 		EngineHost.Run(1f);
 		Assert.Equal(1, lion.currentNodeIndex);
 		Assert.True((lion.transform.position - stopped).magnitude > 5f);
+		EngineHost.Run(5f);
+		Vector3 end = lion.transform.position;
+		EngineHost.Step();
+		Assert.Equal(end, lion.transform.position);
+		Assert.True((end - Vector3.back * 50f).magnitude < 2f);
+		Assert.False(Logged("Exception"));
 	}
 }

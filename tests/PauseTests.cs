@@ -61,9 +61,12 @@ public class PauseTests : HudTest
 		foreach (GameObject g in new[] { l.JoyStick, l.PauseButton, l.HelpButton, l.ZoomButton })
 			g.SetActive(false);
 		Constants.isGameZoom = false;
-		Constants.isGamePaused = true;
+		Constants.isGamePaused = false;
 		Constants.isGameOver = false;
-		Time.timeScale = 0;
+		gc.PauseLayer.SetActive(false);
+		gc.GamePause();
+		Assert.True(Constants.isGamePaused && gc.PauseLayer.activeSelf);
+		Assert.Equal(0, Time.timeScale);
 		Click(Button("ResumeButton", 0));
 		Assert.False(Constants.isGamePaused || gc.PauseLayer.activeSelf || l.Slider.activeSelf || l.FireButton.activeSelf);
 		Assert.True(l.JoyStick.activeSelf && l.PauseButton.activeSelf && l.HelpButton.activeSelf && l.ZoomButton.activeSelf);
