@@ -147,7 +147,6 @@ static class Program
 		level.LevelNo = Obj("LevelNo", pauseCanvas.transform, true, typeof(Text));
 		Transform map = Obj("Level1Map", level.transform, false).transform;
 		SharkAreas zone = Obj("Zone 1", map, true, typeof(BoxCollider)).AddComponent<SharkAreas>();
-		zone.GetComponent<BoxCollider>().isTrigger = true;
 		zone.GetComponent<BoxCollider>().size = new Vector3(60, 20, 60);
 		zone.transform.position = new Vector3(0, -5, 0);
 		zone.MiniMap = Obj("MiniMap", null, false);

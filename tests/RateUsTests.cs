@@ -104,13 +104,16 @@ public class RateUsTests : HudTest
 		d.RateUs_Button_Sure_OnClick += () => clicked += "sure ";
 		d.RateUs_Button_Later_OnClick += () => clicked += "later";
 		EngineHost.SetMouse(new Vector3(280, 145), true);
+		EngineHost.SetMouse(new Vector3(280, 145), false);
 		d.OnGUI();
 		Assert.Empty(EngineHost.drawnTextures);
 		d.Show();
 		d.OnGUI();
 		Assert.Equal(2, EngineHost.drawnTextures.Count);
-		EngineHost.SetMouse(new Vector3(520, 145), false);
 		EngineHost.SetMouse(new Vector3(520, 145), true);
+		d.OnGUI();
+		Assert.Equal("sure ", clicked);
+		EngineHost.SetMouse(new Vector3(520, 145), false);
 		d.OnGUI();
 		Assert.Equal("sure later", clicked);
 	}

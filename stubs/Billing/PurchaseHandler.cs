@@ -1,10 +1,14 @@
 // Stand-in for the in-app billing handler: the store answers unpaid unless a test says otherwise.
+using System.Runtime.CompilerServices;
 using UnityEngine;
+
+// The test project is the only friend: no scene or class of the game can set the store's answer.
+[assembly: InternalsVisibleTo("Game.Tests")]
 
 public class PurchaseHandler : MonoBehaviour
 {
-	// Nothing in the game sets this; only a test's own code may.
-	public bool storeAnswersPaid;
+	// Internal: only a test's own code may set this.
+	internal bool storeAnswersPaid;
 
 	/// <summary>
 	/// A paid answer unlocks the key in PlayerPrefs and saves at once; an unpaid one changes

@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
 		IPhonePlayer = 8,
 		Android = 11,
 		LinuxPlayer = 13
@@ -27,8 +25,6 @@ namespace UnityEngine
 	public enum LogType
 	{
 		Error = 0,
-		Assert = 1,
-		Warning = 2,
 		Log = 3,
 		Exception = 4
 	}
@@ -120,7 +116,7 @@ namespace UnityEngine
 						{
 							string[] p = line.Split('\t');
 							string key = Uri.UnescapeDataString(p[1]), v = Uri.UnescapeDataString(p[2]);
-							values[key] = p[0] == "i" ? (object)int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "f" ? (object)float.Parse(v, CultureInfo.InvariantCulture) : v;
+							values[key] = p[0] == "i" ? (object)int.Parse(v, CultureInfo.InvariantCulture) : v;
 						}
 					}
 				}
@@ -144,22 +140,12 @@ namespace UnityEngine
 			return Get(key, defaultValue);
 		}
 
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return Get(key, defaultValue);
-		}
-
 		public static string GetString(string key, string defaultValue = "")
 		{
 			return Get(key, defaultValue);
 		}
 
 		public static void SetInt(string key, int value)
-		{
-			Values[key] = value;
-		}
-
-		public static void SetFloat(string key, float value)
 		{
 			Values[key] = value;
 		}
@@ -174,15 +160,10 @@ namespace UnityEngine
 			return Values.ContainsKey(key);
 		}
 
-		public static void DeleteAll()
-		{
-			Values.Clear();
-		}
-
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			File.WriteAllLines(FilePath, Values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
+			File.WriteAllLines(FilePath, Values.Select(kv => (kv.Value is int ? "i" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 	}
 

@@ -24,10 +24,16 @@ namespace UnityEngine
 		public static readonly List<string> openedUrls = new List<string>();
 		public static readonly List<Texture> drawnTextures = new List<Texture>();
 		public static bool quit;
+		static readonly List<string> tempFolders = new List<string>();
+
+		static EngineHost()
+		{
+			AppDomain.CurrentDomain.ProcessExit += (sender, e) => tempFolders.ForEach(f => { if (Directory.Exists(f)) Directory.Delete(f, true); });
+		}
 
 		/// <summary>
 		/// Empties the scene and puts time, input, screen, platform and the recorders back; PlayerPrefs
-		/// start empty in a fresh temporary folder.
+		/// start empty in a fresh temporary folder, removed when the process ends.
 		/// </summary>
 		public static void Reset()
 		{
@@ -55,7 +61,8 @@ namespace UnityEngine
 			Application.internetReachability = NetworkReachability.NotReachable;
 			Application.loadedLevelName = string.Empty;
 			Application.loadedLevel = 0;
-			Application.persistentDataPath = Application.dataPath = Directory.CreateTempSubdirectory("game-").FullName;
+			tempFolders.Add(Directory.CreateTempSubdirectory("game-").FullName);
+			Application.persistentDataPath = Application.dataPath = tempFolders[tempFolders.Count - 1];
 			Application.ClearLogListeners();
 			PlayerPrefs.Unload();
 			loadedScenes.Clear();

@@ -17,9 +17,7 @@ namespace UnityEngine
 	{
 		None = 0,
 		Escape = 27,
-		Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		Mouse0 = 323, Mouse1, Mouse2
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9
 	}
 
 	public struct Touch
@@ -69,7 +67,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Key names as the engine spells them: "0".."9" for the number row, "escape", "space".
+		/// Key names as the engine spells them: "0".."9" for the number row, "escape".
 		/// </summary>
 		public static bool GetKeyDown(string name)
 		{

@@ -190,8 +190,6 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public const float kEpsilon = 0.00001f;
-
 		public float x;
 		public float y;
 
@@ -203,17 +201,10 @@ namespace UnityEngine
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
-		public float sqrMagnitude { get { return x * x + y * y; } }
 		public float magnitude { get { return MathF.Sqrt(x * x + y * y); } }
 
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-		public static bool operator ==(Vector2 lhs, Vector2 rhs) { return (lhs - rhs).sqrMagnitude < kEpsilon * kEpsilon; }
-		public static bool operator !=(Vector2 lhs, Vector2 rhs) { return !(lhs == rhs); }
 
 		public override bool Equals(object other)
 		{
@@ -233,8 +224,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public const float kEpsilon = 0.000001f;
-
 		public float x;
 		public float y;
 		public float z;
@@ -401,10 +390,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Wrap360(ex * Mathf.Rad2Deg), Wrap360(ey * Mathf.Rad2Deg), Wrap360(ez * Mathf.Rad2Deg));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		private static float Wrap360(float degrees)
@@ -438,9 +423,6 @@ namespace UnityEngine
 				v.z + q.w * tz + (q.x * ty - q.y * tx));
 		}
 
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) { return Dot(lhs, rhs) > 1f - kEpsilon; }
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) { return !(lhs == rhs); }
-
 		public override bool Equals(object other)
 		{
 			return other is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
@@ -459,29 +441,16 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = MathF.PI;
 		public const float Infinity = float.PositiveInfinity;
 		public const float Deg2Rad = MathF.PI / 180f;
 		public const float Rad2Deg = 180f / MathF.PI;
 		public static readonly float Epsilon = float.Epsilon;
 
 		public static float Abs(float f) { return MathF.Abs(f); }
-		public static int Abs(int value) { return Math.Abs(value); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
-		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int Max(int a, int b) { return a > b ? a : b; }
 
 		public static float Clamp(float value, float min, float max)
-		{
-			if (value < min)
-			{
-				return min;
-			}
-			return value > max ? max : value;
-		}
-
-		public static int Clamp(int value, int min, int max)
 		{
 			if (value < min)
 			{
@@ -548,26 +517,10 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			a = 1f;
-		}
-
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
 		public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
 		public static Color magenta { get { return new Color(1f, 0f, 1f, 1f); } }
-
-		public static bool operator ==(Color lhs, Color rhs)
-		{
-			float dr = lhs.r - rhs.r, dg = lhs.g - rhs.g, db = lhs.b - rhs.b, da = lhs.a - rhs.a;
-			return dr * dr + dg * dg + db * db + da * da < 1e-10f;
-		}
-
-		public static bool operator !=(Color lhs, Color rhs) { return !(lhs == rhs); }
 
 		public override bool Equals(object other)
 		{
@@ -600,10 +553,10 @@ namespace UnityEngine
 			m_Height = height;
 		}
 
-		public float x { get { return m_XMin; } set { m_XMin = value; } }
-		public float y { get { return m_YMin; } set { m_YMin = value; } }
-		public float width { get { return m_Width; } set { m_Width = value; } }
-		public float height { get { return m_Height; } set { m_Height = value; } }
+		public float x { get { return m_XMin; } }
+		public float y { get { return m_YMin; } }
+		public float width { get { return m_Width; } }
+		public float height { get { return m_Height; } }
 
 		public float xMin { get { return m_XMin; } }
 		public float yMin { get { return m_YMin; } }
@@ -614,13 +567,6 @@ namespace UnityEngine
 		{
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
-
-		public static bool operator ==(Rect lhs, Rect rhs)
-		{
-			return lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height;
-		}
-
-		public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
 
 		public override bool Equals(object other)
 		{
@@ -649,8 +595,8 @@ namespace UnityEngine
 			m_Direction = direction.normalized;
 		}
 
-		public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
-		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
+		public Vector3 origin { get { return m_Origin; } }
+		public Vector3 direction { get { return m_Direction; } }
 
 		public Vector3 GetPoint(float distance)
 		{
@@ -667,15 +613,6 @@ namespace UnityEngine
 	{
 		private Vector3 m_Normal;
 		private float m_Distance;
-
-		public Plane(Vector3 inNormal, Vector3 inPoint)
-		{
-			m_Normal = inNormal.normalized;
-			m_Distance = -Vector3.Dot(m_Normal, inPoint);
-		}
-
-		public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-		public float distance { get { return m_Distance; } set { m_Distance = value; } }
 
 		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint)
 		{
@@ -700,8 +637,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		private int m_Mask;
-
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
 
 		public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
 

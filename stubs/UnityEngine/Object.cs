@@ -51,12 +51,6 @@ namespace UnityEngine
 			return name;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
-			return Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		/// <summary>
 		/// Clones the object with its children and components, fields copied and references into the
 		/// copied tree pointed at the copies, names the clone "(Clone)" and Awakes it.
@@ -184,10 +178,6 @@ namespace UnityEngine
 		public bool activeSelf { get; internal set; }
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name, params Type[] components)
 		{
@@ -321,11 +311,6 @@ namespace UnityEngine
 			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		}
 
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
 		/// <summary>
 		/// Calls every method of that name, private ones too, on the components of this object; one
 		/// with no parameter is called even when a value is sent. A receiver's exception is logged.
@@ -400,39 +385,14 @@ namespace UnityEngine
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			return gameObject.GetComponentInChildren<T>();
-		}
-
 		public T[] GetComponentsInChildren<T>()
 		{
 			return gameObject.GetComponentsInChildren<T>();
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			return gameObject.GetComponentInParent<T>();
-		}
-
 		public void SendMessage(string methodName)
 		{
 			gameObject.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			gameObject.SendMessage(methodName, value);
 		}
 	}
 
@@ -484,22 +444,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			IEnumerator routine = (IEnumerator)GameObject.FindMethod(GetType(), methodName).Invoke(this, null);
-			Coroutine c = StartCoroutine(routine);
-			c.methodName = methodName;
-			return c;
-		}
-
 		public void StopCoroutine(string methodName)
 		{
 			coroutines.RemoveAll(c => c.methodName == methodName);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			coroutines.Remove(routine);
 		}
 
 		public void StopAllCoroutines()

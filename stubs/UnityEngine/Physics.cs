@@ -8,32 +8,26 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 
 		/// <summary>
 		/// Distance along the ray to this collider, or a negative value when it is missed; as in the engine, a ray
 		/// that starts inside a collider does not hit it.
 		/// </summary>
-		internal virtual float Intersect(Ray ray, out Vector3 normal)
+		internal virtual float Intersect(Ray ray)
 		{
-			normal = Vector3.zero;
 			return -1f;
 		}
 
-		internal float SphereIntersect(Ray ray, Vector3 centre, float radius, out Vector3 normal)
+		internal float SphereIntersect(Ray ray, Vector3 centre, float radius)
 		{
 			Vector3 oc = ray.origin - centre;
 			float b = Vector3.Dot(oc, ray.direction);
 			float c = oc.sqrMagnitude - radius * radius;
 			float disc = b * b - c;
-			normal = Vector3.zero;
 			if (disc < 0f)
 				return -1f;
 			float d = -b - Mathf.Sqrt(disc);
-			if (d < 0f)
-				return -1f;
-			normal = (ray.GetPoint(d) - centre).normalized;
-			return d;
+			return d < 0f ? -1f : d;
 		}
 
 		internal float MaxScale
@@ -48,21 +42,17 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 
 		/// <summary>
 		/// Slab test in the box's own space, so the box follows its transform's position, rotation and
 		/// scale.
 		/// </summary>
-		internal override float Intersect(Ray ray, out Vector3 normal)
+		internal override float Intersect(Ray ray)
 		{
-			normal = Vector3.zero;
-			Vector3 o = transform.InverseTransformPoint(ray.origin) - center;
-			Vector3 e = transform.InverseTransformPoint(ray.origin + ray.direction) - center - o;
+			Vector3 o = transform.InverseTransformPoint(ray.origin);
+			Vector3 e = transform.InverseTransformPoint(ray.origin + ray.direction) - o;
 			float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
-			int axis = -1;
-			float sign = 0f;
 			for (int i = 0; i < 3; i++)
 			{
 				float half = size[i] * 0.5f;
@@ -73,42 +63,22 @@ namespace UnityEngine
 					continue;
 				}
 				float t1 = (-half - o[i]) / e[i], t2 = (half - o[i]) / e[i];
-				float s = -1f;
-				if (t1 > t2)
-				{
-					float tmp = t1;
-					t1 = t2;
-					t2 = tmp;
-					s = 1f;
-				}
-				if (t1 > tMin)
-				{
-					tMin = t1;
-					axis = i;
-					sign = s;
-				}
-				tMax = Mathf.Min(tMax, t2);
+				tMin = Mathf.Max(tMin, Mathf.Min(t1, t2));
+				tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
 			}
-			if (tMax < Mathf.Max(tMin, 0f))
+			if (tMax < Mathf.Max(tMin, 0f) || tMin < 0f)
 				return -1f;
-			if (tMin < 0f)
-				return -1f;
-			Vector3 n = Vector3.zero;
-			if (axis >= 0)
-				n[axis] = sign;
-			normal = transform.TransformDirection(n).normalized;
 			return tMin;
 		}
 	}
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
 
-		internal override float Intersect(Ray ray, out Vector3 normal)
+		internal override float Intersect(Ray ray)
 		{
-			return SphereIntersect(ray, transform.TransformPoint(center), radius * MaxScale, out normal);
+			return SphereIntersect(ray, transform.position, radius * MaxScale);
 		}
 	}
 
@@ -117,13 +87,12 @@ namespace UnityEngine
 	/// </summary>
 	public class CapsuleCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public float radius = 0.5f;
 		public float height = 2f;
 
-		internal override float Intersect(Ray ray, out Vector3 normal)
+		internal override float Intersect(Ray ray)
 		{
-			return SphereIntersect(ray, transform.TransformPoint(center), Mathf.Max(radius, height * 0.5f) * MaxScale, out normal);
+			return SphereIntersect(ray, transform.position, Mathf.Max(radius, height * 0.5f) * MaxScale);
 		}
 	}
 
@@ -132,10 +101,9 @@ namespace UnityEngine
 	/// </summary>
 	public class CharacterController : Collider
 	{
-		public bool SimpleMove(Vector3 speed)
+		public void SimpleMove(Vector3 speed)
 		{
 			transform.position += new Vector3(speed.x, 0f, speed.z) * Time.deltaTime;
-			return false;
 		}
 
 		public void Move(Vector3 motion)
@@ -162,8 +130,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; set; }
 		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 
 		public Transform transform
 		{
@@ -186,11 +152,6 @@ namespace UnityEngine
 		public GameObject gameObject
 		{
 			get { return collider.gameObject; }
-		}
-
-		public Transform transform
-		{
-			get { return collider.transform; }
 		}
 	}
 
@@ -220,12 +181,11 @@ namespace UnityEngine
 			{
 				if (!c.enabled || (layerMask & (1 << c.gameObject.layer)) == 0)
 					continue;
-				Vector3 n;
-				float d = c.Intersect(ray, out n);
+				float d = c.Intersect(ray);
 				if (d >= 0f && d <= maxDistance && d < best)
 				{
 					best = d;
-					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d), normal = n, distance = d };
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d) };
 				}
 			}
 			return hitInfo.collider != null;

@@ -74,13 +74,11 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return shared; }
-			set { shared = value; }
 		}
 
 		public Material sharedMaterial
 		{
 			get { return shared; }
-			set { shared = value; }
 		}
 	}
 
@@ -194,7 +192,6 @@ namespace UnityEngine
 
 	public class GUIStyle
 	{
-		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyleState active = new GUIStyleState();
 	}
 
@@ -204,8 +201,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Draws nothing: DrawTexture is recorded, and Button reports the host's mouse click of this frame
-	/// inside its rect (GUI rects count y from the top).
+	/// Draws nothing: DrawTexture is recorded, and Button reports the host's mouse button released this
+	/// frame inside its rect (GUI rects count y from the top).
 	/// </summary>
 	public static class GUI
 	{
@@ -218,7 +215,7 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text)
 		{
-			return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 	}
 
@@ -237,7 +234,7 @@ namespace UnityEngine
 			if (systemTypeInstance != typeof(GUISkin))
 				return texture;
 			GUISkin skin = new GUISkin { name = texture.name };
-			skin.button.normal.background = skin.button.active.background = texture;
+			skin.button.active.background = texture;
 			return skin;
 		}
 	}
@@ -248,7 +245,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool isPlaying;
 		public int playCount;
 		public List<AudioClip> oneShots = new List<AudioClip>();
@@ -324,16 +320,15 @@ namespace UnityEngine
 		public string playing;
 		public List<string> queue = new List<string>();
 
-		public bool Play()
+		public void Play()
 		{
-			return Play(string.Empty);
+			Play(string.Empty);
 		}
 
-		public bool Play(string animation)
+		public void Play(string animation)
 		{
 			playing = animation;
 			queue.Clear();
-			return true;
 		}
 
 		public void CrossFade(string animation)

@@ -5,18 +5,13 @@ public class hoMove : MonoBehaviour
 {
 	public Transform[] waypoints;
 	public float speed = 5;
-	public bool loop = true;
-	public bool onStart = true;
 
 	int index;
 	bool moving;
 
 	void Start()
 	{
-		if (onStart)
-		{
-			StartMove();
-		}
+		StartMove();
 	}
 
 	void Update()
@@ -37,19 +32,8 @@ public class hoMove : MonoBehaviour
 			return;
 		}
 
-		// Reached this waypoint: go on to the next, wrap when looping, else stop at the last one.
-		if (index + 1 < waypoints.Length)
-		{
-			index++;
-		}
-		else if (loop)
-		{
-			index = 0;
-		}
-		else
-		{
-			moving = false;
-		}
+		// Reached this waypoint: go on to the next, and back to the first after the last one.
+		index = (index + 1) % waypoints.Length;
 	}
 
 	/// <summary>

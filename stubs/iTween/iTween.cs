@@ -31,7 +31,6 @@ public class iTween : MonoBehaviour
 	Vector3 from;
 	Vector3 to;
 	string onComplete;
-	GameObject onCompleteTarget;
 	bool finished;
 	Hashtable args;
 
@@ -49,13 +48,11 @@ public class iTween : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Moves to "position" (world), or to "x"/"y"/"z" with the other axes kept.
+	/// Moves to "position" (world).
 	/// </summary>
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
-		Vector3 start = target.transform.position;
-		Vector3 end = args.Contains("position") ? (Vector3)args["position"] : Axes(args, start);
-		Launch(target, args, Kind.Move, start, end);
+		Launch(target, args, Kind.Move, target.transform.position, (Vector3)args["position"]);
 	}
 
 	/// <summary>
@@ -110,7 +107,6 @@ public class iTween : MonoBehaviour
 		tween.duration = Number(args, "time", 1f);
 		tween.easeType = args.Contains("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
 		tween.onComplete = args.Contains("oncomplete") ? (string)args["oncomplete"] : null;
-		tween.onCompleteTarget = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : target;
 	}
 
 	static bool Same(Hashtable a, Hashtable b)
@@ -143,9 +139,9 @@ public class iTween : MonoBehaviour
 		if (t >= 1f)
 		{
 			finished = true;
-			if (!string.IsNullOrEmpty(onComplete) && onCompleteTarget != null)
+			if (!string.IsNullOrEmpty(onComplete))
 			{
-				onCompleteTarget.SendMessage(onComplete);
+				gameObject.SendMessage(onComplete);
 			}
 			Destroy(this);
 		}
