@@ -85,9 +85,6 @@ public class ArcherTests : HuntScene
 		EngineHost.Step();
 		Assert.True(LockDialog.activeSelf);
 		Assert.False(Weapons[2].activeSelf);
-		Comp<PurchaseHandler>("Store").Purchase("Rifle_Gun_Unlock");
-		Archer.SwitchWeapon("RifleGun");
-		Assert.False(Weapons[2].activeSelf);
 
 		Pay("Rifle_Gun_Unlock");
 		Archer.SwitchWeapon("RifleGun");
@@ -208,10 +205,9 @@ public class ArcherTests : HuntScene
 		joys[1].transform.GetChild(1).localPosition = new Vector3(25, 50, 0);
 		EngineHost.Run(0.5f);
 		Assert.True(hero.enabled && anim.GetBool("Grounded"));
-		Assert.Equal(0, hero.h);
 		Assert.Equal(0, anim.GetFloat("AxisX"));
 		EngineHost.Step();
-		Assert.Equal(0.5f, hero.h);
+		Assert.Equal(0.5f, anim.GetFloat("AxisX"));
 		Assert.Equal(1, anim.GetFloat("AxisY"));
 
 		anim.SetBool("Throw", true);

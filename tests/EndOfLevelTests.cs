@@ -42,7 +42,7 @@ public class EndOfLevelTests : HostTest
 		Assert.Equal(3, Camera.main.GetComponent<AudioSource>().oneShots.Count);
 		f.RemveAdsClick();
 		Assert.True(Logged("Purchase removeAds"));
-		Assert.Equal(0, PlayerPrefs.GetInt("removeAds"));
+		Assert.True(Panel("completed", 4).removeAds.activeSelf);
 	}
 
 	[Fact]

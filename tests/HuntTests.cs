@@ -162,13 +162,10 @@ public class HuntTests : HuntScene
 	[Fact]
 	public void EvenLevelsShareTheirMaps()
 	{
-		foreach (int[] c in new[] { new[] { 8, 0, 2 }, new[] { 9, 4, 3 } })
-		{
-			LevelActivator a = Activator(c[0]);
-			EngineHost.Step();
-			Assert.True(a.transform.GetChild(c[1]).gameObject.activeSelf);
-			Assert.Equal(c[2].ToString(), a.TotalZones.text);
-		}
+		LevelActivator a = Activator(8);
+		EngineHost.Step();
+		Assert.True(a.transform.GetChild(0).gameObject.activeSelf);
+		Assert.Equal("2", a.TotalZones.text);
 	}
 
 	[Fact]

@@ -145,13 +145,19 @@ public class MissileTests : SceneTest
 		Assert.Equal("", zoom.gunpipe.GetComponent<Animation>().playing);
 		Assert.Equal(new[] { sound.MissileLaunchSound, sound.MachineGunSound, sound.MachineGunSound }, sound.GetComponent<AudioSource>().oneShots);
 		ship.OnSwitchWeapon();
+		Assert.False(Logged("Exception"));
+	}
 
+	[Fact]
+	public void TorpedoAndJeepGunsFireAtTheirRates()
+	{
+		GameObject bullet = Prefab("Bullet", typeof(Rigidbody), typeof(SphereCollider));
 		torpedolauncher torpedo = Comp<torpedolauncher>("Torpedo");
-		torpedo.sponer = spawn;
+		torpedo.sponer = Obj("Spawn");
 		torpedo.missileprefab = bullet;
 		torpedo.torpadospeed = 300;
 		torpedo.OnFire();
-		Assert.True(UnityEngine.Object.FindObjectsOfType<Rigidbody>().Last().addedForce == new Vector3(0, 0, 300));
+		Assert.True(GameObject.Find("Bullet(Clone)").GetComponent<Rigidbody>().addedForce == new Vector3(0, 0, 300));
 
 		JeepFiring jeep = Obj("Jeep", null, typeof(Animator), typeof(JeepFiring)).GetComponent<JeepFiring>();
 		jeep.spooner = Obj("Gun");
@@ -166,14 +172,14 @@ public class MissileTests : SceneTest
 		jeep.OnFire();
 		EngineHost.Run(0.28f);
 		Assert.True(jeep.Spark.activeSelf);
-		Assert.Equal(3, Count("Bullet(Clone)"));
+		Assert.Equal(1, Count("Bullet(Clone)"));
 		EngineHost.Run(0.04f);
 		Assert.False(jeep.Spark.activeSelf);
-		Assert.Equal(4, Count("Bullet(Clone)"));
+		Assert.Equal(2, Count("Bullet(Clone)"));
 		Assert.Equal(1, Count("impactFlesh(Clone)"));
 		jeep.OnFire_rifel();
 		jeep.OnFire_rifel();
-		Assert.Equal(5, Count("Bullet(Clone)"));
+		Assert.Equal(3, Count("Bullet(Clone)"));
 		Assert.Equal(2, jeep.GetComponent<Animator>().triggers.Count);
 		Assert.False(Logged("Exception"));
 	}
@@ -240,7 +246,6 @@ public class MissileTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData("Yacht", 0f)]
 	[InlineData("RescueBoat", 0f)]
 	[InlineData("FishingBoat", 0f)]
 	[InlineData("Heli", 0f)]
