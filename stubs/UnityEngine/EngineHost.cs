@@ -61,8 +61,9 @@ namespace UnityEngine
 			Application.internetReachability = NetworkReachability.NotReachable;
 			Application.loadedLevelName = string.Empty;
 			Application.loadedLevel = 0;
-			tempFolders.Add(Directory.CreateTempSubdirectory("game-").FullName);
-			Application.persistentDataPath = Application.dataPath = tempFolders[tempFolders.Count - 1];
+			string folder = Directory.CreateTempSubdirectory("game-").FullName;
+			tempFolders.Add(folder);
+			Application.persistentDataPath = Application.dataPath = folder;
 			Application.ClearLogListeners();
 			PlayerPrefs.Unload();
 			loadedScenes.Clear();

@@ -438,15 +438,17 @@ namespace UnityEngine
 		/// </summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine(routine, null);
+			Coroutine c = new Coroutine(routine);
 			coroutines.Add(c);
 			EngineHost.Advance(this, c);
 			return c;
 		}
 
+		/// <summary>
+		/// As in the engine, only a coroutine started by name stops; nothing here starts one by name.
+		/// </summary>
 		public void StopCoroutine(string methodName)
 		{
-			coroutines.RemoveAll(c => c.methodName == methodName);
 		}
 
 		public void StopAllCoroutines()
@@ -467,14 +469,12 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly IEnumerator routine;
-		internal string methodName;
 		internal float resumeAt;
 		internal int resumeFrame;
 
-		internal Coroutine(IEnumerator routine, string methodName)
+		internal Coroutine(IEnumerator routine)
 		{
 			this.routine = routine;
-			this.methodName = methodName;
 		}
 	}
 

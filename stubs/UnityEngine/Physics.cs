@@ -66,7 +66,7 @@ namespace UnityEngine
 				tMin = Mathf.Max(tMin, Mathf.Min(t1, t2));
 				tMax = Mathf.Min(tMax, Mathf.Max(t1, t2));
 			}
-			if (tMax < Mathf.Max(tMin, 0f) || tMin < 0f)
+			if (tMin < 0f || tMax < tMin)
 				return -1f;
 			return tMin;
 		}
