@@ -63,7 +63,7 @@ public class GameControllerSubmarine : MonoBehaviour
     {
 
         // Raycast with no range limit, run every frame. OnGunshipFire reuses its result, and the
-        // crosshair keeps its last sprite when nothing is hit.
+        // crosshair turns white when nothing is hit.
         if (Physics.Raycast(ShipGunSponer.transform.position, ShipGunSponer.transform.forward, out hit))
         {
 
@@ -77,6 +77,10 @@ public class GameControllerSubmarine : MonoBehaviour
                 crossair.GetComponent<Image>().sprite = whitecrosair_ship;
 
             }
+        }
+        else
+        {
+            crossair.GetComponent<Image>().sprite = whitecrosair_ship;
         }
         Debug.DrawRay(ShipGunSponer.transform.position, ShipGunSponer.transform.forward, Color.red);
     }

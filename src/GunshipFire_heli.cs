@@ -29,8 +29,7 @@ public class GunshipFire_heli : MonoBehaviour {
 
 		 
 
-		// The crosshair only changes when the ray hits something; on a miss it keeps the sprite
-		// from the last hit.
+		// The crosshair is red while the ray hits a NavyShip or Submarine, else white.
 		if (Physics.Raycast (ShipGunSponer.transform.position, ShipGunSponer.transform.forward, out hit)) {
 			
 			if (hit.collider.tag == "NavyShip" || hit.collider.tag == "Submarine") {
@@ -43,6 +42,8 @@ public class GunshipFire_heli : MonoBehaviour {
 
 			}
 
+		} else {
+			crossair.GetComponent<Image> ().sprite = whitecrossair;
 		}
 		Debug.DrawRay (ShipGunSponer.transform.position, ShipGunSponer.transform.forward, Color.red); 
 	}

@@ -44,11 +44,10 @@ public class HeliMissileBulletHandler : MonoBehaviour
 	void FixedUpdate()
 	{
 		Debug.Log("");
-		// Velocity is reset each physics step, so Speed*fixedDeltaTime is the speed itself; e.g.
-		// 80 * 0.02 = 1.6 units/s.
-		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * Speed * Time.fixedDeltaTime, 
-		                                                 transform.forward.y * Speed * Time.fixedDeltaTime, 
-		                                                 transform.forward.z * Speed * Time.fixedDeltaTime);
+		// Velocity is reset each physics step to Speed units/s along the facing.
+		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * Speed, 
+		                                                 transform.forward.y * Speed, 
+		                                                 transform.forward.z * Speed);
 		
 		// Random jitter of up to Noise per axis is added after the reset, so it does not
 		// accumulate between steps.

@@ -29,17 +29,18 @@ public class MissileLauncherScriptInZoom : MonoBehaviour {
 	public Sprite CrossHairRed;
 	public Sprite CrossHairGreen;
 	/// <summary>
-	/// Read once when the component is created, so a later change of screen size is not picked up
-	/// here.
+	/// Read once at Start, so a later change of screen size is not picked up here.
 	/// </summary>
-	float xxx = Screen.width/2;
-	float yyy = Screen.height/2;
+	float xxx;
+	float yyy;
 
 	public GameObject Muzzle1;
 	public GameObject Muzzle2;
 	// Use this for initialization
 	void Start () {
 
+		xxx = Screen.width/2;
+		yyy = Screen.height/2;
 		// The muzzle flashes start hidden and are shown only by FireMachineGunShot.
 		Muzzle1.SetActive (false);
 		Muzzle2.SetActive (false);

@@ -63,9 +63,9 @@ public class MissileTrajectory : MonoBehaviour {
 	void  FixedUpdate (){
 		
 		print ("");
-		// Velocity is Speed times the fixed step: 80 times the default 0.02 gives 1.6 units per
-		// second. The random noise of up to ±20 per axis is added after it.
-		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * Speed * Time.fixedDeltaTime, transform.forward.y * Speed * Time.fixedDeltaTime, transform.forward.z * Speed * Time.fixedDeltaTime);
+		// Velocity is Speed units per second along the nose. The random noise of up to ±20 per
+		// axis is added after it.
+		GetComponent<Rigidbody>().velocity = new Vector3(transform.forward.x * Speed, transform.forward.y * Speed, transform.forward.z * Speed);
 		GetComponent<Rigidbody>().velocity += new Vector3(Random.Range(-Noise.x, Noise.x), Random.Range(-Noise.y, Noise.y), Random.Range(-Noise.z, Noise.z));
 		// Speed grows by SpeedMult per second until it reaches SpeedMax. With the default values
 		// equal, it never grows.

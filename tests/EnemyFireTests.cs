@@ -38,6 +38,7 @@ public class EnemyFireTests : SceneTest
 		HeliMissileBulletHandler missile = Object.FindObjectOfType<HeliMissileBulletHandler>();
 		EngineHost.Step();
 		Assert.InRange(Vector3.Angle(missile.GetComponent<Rigidbody>().velocity, sub.transform.position - missile.transform.position), 0f, 1f);
+		Assert.Equal(80f, missile.GetComponent<Rigidbody>().velocity.magnitude, 3);
 		EngineHost.Collide(missile.gameObject, sub, sub.transform.position, Vector3.up);
 		Assert.Equal(95f, Constants.playerHealth);
 		Assert.Equal(0.95f, bar.HealthBar.transform.localScale.x, 4);

@@ -84,7 +84,7 @@ public class GunTests : HostTest
 		Assert.Same(ship.redcrossair_ship, Cross);
 		target.SetActive(false);
 		EngineHost.Step();
-		Assert.Same(ship.redcrossair_ship, Cross);
+		Assert.Same(ship.whitecrosair_ship, Cross);
 
 		ship.OnFrieMode();
 		ship.OnFrieMode();

@@ -202,7 +202,7 @@ public class MissileTests : SceneTest
 		EngineHost.Run(1f);
 		Rigidbody body = missile.GetComponent<Rigidbody>();
 		Assert.InRange(Vector3.Angle(body.velocity, yacht.transform.position), 0f, 5f);
-		Assert.Equal(1.6f, body.velocity.magnitude, 3);
+		Assert.Equal(80f, body.velocity.magnitude, 3);
 		GameObject boat = Box("Boat", "WoodenBoat", new Vector3(0, 0, -40));
 		missile.Target = boat;
 		EngineHost.Step();

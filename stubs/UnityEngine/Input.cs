@@ -93,10 +93,32 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// As in the engine, the size may not be read while a component is constructed (field initializers).
+	/// </summary>
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 800;
-		public static int height { get; internal set; } = 480;
+		internal static bool constructing;
+		static int w = 800, h = 480;
+
+		public static int width
+		{
+			get { return Allowed(w); }
+			internal set { w = value; }
+		}
+
+		public static int height
+		{
+			get { return Allowed(h); }
+			internal set { h = value; }
+		}
+
+		static int Allowed(int size)
+		{
+			if (constructing)
+				throw new InvalidOperationException("Screen may not be read from a MonoBehaviour constructor or field initializer; read it in Awake or Start");
+			return size;
+		}
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{

@@ -237,7 +237,16 @@ namespace UnityEngine
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.m_Type0) == null)
 					AddComponent(r.m_Type0);
-			Component c = (Component)Activator.CreateInstance(type, true);
+			Component c;
+			Screen.constructing = true;
+			try
+			{
+				c = (Component)Activator.CreateInstance(type, true);
+			}
+			finally
+			{
+				Screen.constructing = false;
+			}
 			c.gameObject = this;
 			components.Add(c);
 			if (c is MonoBehaviour)
