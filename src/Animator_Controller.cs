@@ -118,9 +118,9 @@ public class Animator_Controller : MonoBehaviour
 		}
 		Debug.DrawRay(ShipGunSponer.transform.position, ShipGunSponer.transform.forward * Ray_Range , Color.red,layerMask);
 
-		// Eulerangles run 0 to 360, so any tilt above 12 degrees, including wrapped negative
-		// values, moves the target.
-		if (this.gameObject.transform.localEulerAngles.x > 12) {
+		// Eulerangles run 0 to 360, so a tilt down of more than 12 degrees moves the target;
+		// upward tilts wrap to near 360 and are left out.
+		if (this.gameObject.transform.localEulerAngles.x > 12 && this.gameObject.transform.localEulerAngles.x < 180) {
 			Archer_Target.transform.localPosition=new Vector3(0f,1.6f,2.9f);
 		} 
 		else 
@@ -408,7 +408,7 @@ public class Animator_Controller : MonoBehaviour
 							// before it is hidden.
 							hit.collider.gameObject.tag="Untagged";
 							KilledShark=hit.collider.gameObject;
-							StartCoroutine(HideSharks());
+							StartCoroutine(HideSharks(KilledShark));
 							Debug.Log("Killed");
 							CurrentSharkAreaa.gameObject.GetComponent<LevelObjectiveManager>().SendMessage("Shark_Killing_Status");
 						}
@@ -450,10 +450,10 @@ public class Animator_Controller : MonoBehaviour
 		yield return new WaitForSeconds (1.3f);
 		OnGunshipFire ();
 	}
-	IEnumerator HideSharks()
+	IEnumerator HideSharks(GameObject shark)
 	{
 		yield return new WaitForSeconds(0.5f);
-		KilledShark.SetActive (false);
+		shark.SetActive (false);
 	}
 	/// <summary>
 	/// Touching the object named "WaterSurface" fails the mission and loads the GameOver scene

@@ -179,15 +179,18 @@ public class DialogButton : MonoBehaviour {
 			                if(Physics.Raycast(selectionRay, out hit, 100f)) {
 				                
 			                    // Click fires only if the release ray hits the same transform that
-			                    // was pressed; cancel fires whenever the ray hits any collider.
+			                    // was pressed; cancel fires when it is released anywhere else.
 			                    if(TouchDown_Click_Event != null && selected == hit.collider.transform) {
 			                        TouchDown_Click_Event(transform.gameObject);
 			                    }
-								if(TouchCancel_Click_Event != null) {
+								if(TouchCancel_Click_Event != null && selected != hit.collider.transform) {
 			                        TouchCancel_Click_Event(transform.gameObject);
 			                    }
 								
 			                }
+							else if(TouchCancel_Click_Event != null) {
+								TouchCancel_Click_Event(transform.gameObject);
+							}
 							selected = null;
 			            }
 			        }
@@ -250,10 +253,13 @@ public class DialogButton : MonoBehaviour {
 		                if(TouchDown_Click_Event != null && selected == hit.collider.transform) {
 		                    TouchDown_Click_Event(transform.gameObject);
 		                }
-						if(TouchCancel_Click_Event != null && selected == hit.collider.transform) {
+						if(TouchCancel_Click_Event != null && selected != hit.collider.transform) {
 		                    TouchCancel_Click_Event(transform.gameObject);
 		                }
 		            }
+					else if(TouchCancel_Click_Event != null) {
+						TouchCancel_Click_Event(transform.gameObject);
+					}
 					selected = null;
 					return;
 		        }

@@ -302,9 +302,8 @@ public class FPSController : MonoBehaviour
 
                             KilledShark = hit.collider.gameObject;
 
-                            // HideSharks reads KilledShark only after 0.5 s, so it hides whichever
-                            // target was killed last.
-                            StartCoroutine(HideSharks());
+                            // HideSharks hides this target after 0.5 s.
+                            StartCoroutine(HideSharks(KilledShark));
 
 
                             Debug.Log("Killed");
@@ -342,10 +341,10 @@ public class FPSController : MonoBehaviour
     public GameObject BoatCanvas;
     #endregion
 
-    IEnumerator HideSharks()
+    IEnumerator HideSharks(GameObject shark)
     {
         yield return new WaitForSeconds(0.5f);
-        KilledShark.SetActive(false);
+        shark.SetActive(false);
     }
 
     #region For SharkHunting

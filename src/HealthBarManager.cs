@@ -14,6 +14,11 @@ public class HealthBarManager : MonoBehaviour {
 		EventBroadcaster.HeliBulletEventMsg += ManageHealthBarHeliBullet;
 		EventBroadcaster.MineHitCollisionEventMsg += ManageHealthBarMineHit;
 	}
+
+	void OnDestroy () {
+		EventBroadcaster.HeliBulletEventMsg -= ManageHealthBarHeliBullet;
+		EventBroadcaster.MineHitCollisionEventMsg -= ManageHealthBarMineHit;
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -18,7 +18,7 @@ public class ScreenShotScript : MonoBehaviour
         if (Input.GetMouseButtonDown(1))
         {
             PlayerPrefs.SetInt(filename, PlayerPrefs.GetInt(filename) + 1);
-            Application.CaptureScreenshot(folderPath + PlayerPrefs.GetInt(filename) + ".png", 1);
+            Application.CaptureScreenshot(folderPath + "/" + PlayerPrefs.GetInt(filename) + ".png", 1);
         }
     }
 }

@@ -102,7 +102,7 @@ public class SharkAreas : MonoBehaviour {
 			}
 			FPSController_Obj.transform.GetChild (1).gameObject.SetActive (false);
 			if (SwicthControler_Btn != null) {
-				SwicthControler_Btn.SetActive (true);
+				SwicthControler_Btn.SetActive (false);
 			}
 		}
 	}
@@ -139,8 +139,9 @@ public class SharkAreas : MonoBehaviour {
 	{
 		
 		StopCoroutine ("DelaySharks");
-		// StopAllCoroutines also cancels a pending ShowPopUp, so the popup may stay visible.
+		// StopAllCoroutines also cancels a pending ShowPopUp, so the popup is hidden here.
 		StopAllCoroutines ();
+		GameObject.Find ("PopUp").GetComponent<Image> ().enabled = false;
 		IsSharkAttacked = true;
 		ResetSharkCoroutines ();
 		Debug.Log ("Reseting+SharkAttacked.......");

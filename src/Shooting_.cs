@@ -271,7 +271,7 @@ if(hit.collider.tag =="NavyShip" || hit.collider.tag =="Submarine"){
 								hit.collider.gameObject.AddComponent<Rigidbody>();
 								hit.collider.gameObject.tag = "Untagged";
 								KilledShark = hit.collider.gameObject;
-								StartCoroutine(HideSharks());
+								StartCoroutine(HideSharks(KilledShark));
 								Debug.Log("Killed");
 			CurrentSharkAreaa.gameObject.GetComponent<LevelObjectiveManager>().SendMessage("Shark_Killing_Status");
 
@@ -298,12 +298,11 @@ IEnumerator muzzlewait(float s) {
 	}
 
 /// <summary>
-/// Disables the last killed target after 0.5 s; a second kill within that window replaces
-/// KilledShark, so only the newer one is hidden.
+/// Disables the killed target after 0.5 s.
 /// </summary>
-IEnumerator HideSharks() {
+IEnumerator HideSharks(GameObject shark) {
 		yield return new WaitForSeconds(0.5f);
-		KilledShark.SetActive(false);
+		shark.SetActive(false);
 	
 	}
 }

@@ -62,7 +62,7 @@ public class Utils
 		// The reference layout is 960x640. At a 3:2 screen the X multiplier is 1. Only the x scale
 		// and x position are changed here.
 		float ratioMultiplyerX=((float)640/(float)960*Screen.width/Screen.height);
-		float ratioMultiplyerY=((float)960/(float)640*Screen.width/Screen.height);
+		float ratioMultiplyerY=((float)960/(float)640*Screen.height/Screen.width);
 		
 		float newscaleX=x*ratioMultiplyerX;
 		float newscaleY=y*ratioMultiplyerY;
@@ -85,7 +85,7 @@ public class Utils
 	public static float getMultiObjectY(Transform obj)
 	{
 		float y=obj.localScale.y;
-		float ratioMultiplyerY=((float)960/(float)640*Screen.width/Screen.height);
+		float ratioMultiplyerY=((float)960/(float)640*Screen.height/Screen.width);
 		float newscaleY=y*ratioMultiplyerY;
 		return newscaleY;
 	}

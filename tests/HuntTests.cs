@@ -173,6 +173,7 @@ public class HuntTests : HuntScene
 	{
 		Level(3);
 		FPSController f = Diver<FPSController>();
+		GameObject switchButton = Zones[0].GetComponent<SharkAreas>().SwicthControler_Btn = Off(Obj("SwitchButton"));
 		EngineHost.Step();
 		Assert.True(BigMap.activeSelf && Zones[0].GetComponent<SharkAreas>().AreaMap.activeSelf);
 		Assert.Equal(150, Marker.transform.localScale.x);
@@ -181,7 +182,7 @@ public class HuntTests : HuntScene
 		Assert.True(GameObject.Find("PopUp").GetComponent<Image>().enabled);
 		Assert.True(f.transform.GetChild(1).gameObject.activeSelf);
 		EngineHost.Trigger("Stay", Zones[0], Player);
-		Assert.True(MiniMap.activeSelf);
+		Assert.True(MiniMap.activeSelf && switchButton.activeSelf);
 		Assert.False(BigMap.activeSelf);
 		Assert.Equal(40, Marker.transform.localScale.x);
 		EngineHost.Run(4.9f);
@@ -195,7 +196,10 @@ public class HuntTests : HuntScene
 		Assert.False(Sharks[0].GetComponent<EnemyAI>().enabled);
 		Assert.Equal(new Vector3(0, 0, 10), Sharks[0].transform.position);
 		Assert.True(BigMap.activeSelf);
-		Assert.False(MiniMap.activeSelf || f.transform.GetChild(1).gameObject.activeSelf);
+		Assert.False(MiniMap.activeSelf || f.transform.GetChild(1).gameObject.activeSelf || switchButton.activeSelf);
+		EngineHost.Trigger("Enter", Zones[0], Player);
+		EngineHost.Trigger("Exit", Zones[0], Player);
+		Assert.False(GameObject.Find("PopUp").GetComponent<Image>().enabled);
 
 		Zones[0].SendMessage("Shark_Killing_Status");
 		Assert.Equal("1", Killed.text);

@@ -111,7 +111,7 @@ public class TouchTests : HostTest
 		EngineHost.Run(0.4f);
 		Play.Near(new Vector3(0.5f, 0.5f, 1f), button.transform.localScale);
 		Play.Mouse(at, false);
-		Assert.Equal(new[] { "begin Play", "click", "cancel" }, events);
+		Assert.Equal(new[] { "begin Play", "click" }, events);
 		Assert.Same(button.texture1, Shown);
 		EngineHost.Run(0.5f);
 		Play.Near(Vector3.one, button.transform.localScale);
@@ -132,7 +132,7 @@ public class TouchTests : HostTest
 		Play.Mouse(at, true);
 		Play.Mouse(off, true);
 		Play.Mouse(off, false);
-		Assert.Equal(new[] { "begin Play", "drag" }, events);
+		Assert.Equal(new[] { "begin Play", "drag", "cancel" }, events);
 		Assert.Same(button.texture1, Shown);
 
 		events.Clear();

@@ -17,6 +17,7 @@ public class UtilityTests : HostTest
 		Assert.Equal(3.5556f, bar.localScale.x, 4);
 		Assert.Equal(10.6667f, bar.localPosition.x, 4);
 		Assert.True(bar.localScale.y == 2 && bar.localPosition.y == 4);
+		Assert.Equal(1.6875f, Utils.getMultiObjectY(bar), 4);
 
 		GUITexture logo = Obj("Logo", null, typeof(GUITexture), typeof(MultiresolutionObject)).GetComponent<GUITexture>();
 		logo.pixelInset = new Rect(400, 240, 80, 48);
@@ -42,9 +43,7 @@ public class UtilityTests : HostTest
 			EngineHost.SetMouse(Vector3.zero, false, 1);
 			EngineHost.Step();
 		}
-		Assert.True(File.Exists(Application.dataPath + "1.png") && File.Exists(Application.dataPath + "2.png"));
-		File.Delete(Application.dataPath + "1.png");
-		File.Delete(Application.dataPath + "2.png");
+		Assert.True(File.Exists(Application.dataPath + "/1.png") && File.Exists(Application.dataPath + "/2.png"));
 		EngineHost.SetKey(KeyCode.Alpha9, true);
 		EngineHost.Step();
 		Assert.Equal("LevelSelection_New", Application.loadedLevelName);
