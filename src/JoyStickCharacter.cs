@@ -56,8 +56,7 @@ public class JoyStickCharacter : MonoBehaviour
 			Vector3 direction = transform.TransformDirection(Vector3.forward);
 			if(moveJoystick.GetPosition().y < 0 )
 			{
-				// SimpleMove is called twice per frame on each branch.
-				character.SimpleMove(direction*-finalSpeed);
+				// SimpleMove is called once per frame on each branch.
 					if(isFirstTime180)
 					{
 						character.SimpleMove(direction*finalSpeed);
@@ -75,7 +74,6 @@ public class JoyStickCharacter : MonoBehaviour
 			}
 			else
 			{
-				character.SimpleMove(direction*finalSpeed);
 					Debug.Log("inner"+direction);
 					if(isFirstTime180)
 					{
@@ -107,9 +105,9 @@ public class JoyStickCharacter : MonoBehaviour
 						transform.GetChild(i).rotation = Quaternion.Euler(0.0f, 180.0f, 0.0f);
 					}
 				
-					// Adds 180 degrees to the body once on turning around, plus the usual x
-					// steering.
-					transform.Rotate(0.0f, moveJoystick.GetPosition().x + 180, 0.0f);
+					// Adds 180 degrees to the body once on turning around; the usual x
+					// steering follows below.
+					transform.Rotate(0.0f, 180.0f, 0.0f);
 					isFirstTime180 = true;
 				}
 				transform.Rotate(0.0f, moveJoystick.GetPosition().x, 0.0f);

@@ -6,8 +6,8 @@ public class MoveFishes : MonoBehaviour {
 
 	void FixedUpdate () {
 
-		// The y position comes from the local scale's y, not from Skuba.
-		gameObject.transform.localPosition=new Vector3(Skuba.transform.localPosition.x,gameObject.transform.localScale.y,Skuba.transform.localPosition.z);
+		// The fish keeps its own height and follows Skuba on x and z.
+		gameObject.transform.localPosition=new Vector3(Skuba.transform.localPosition.x,gameObject.transform.localPosition.y,Skuba.transform.localPosition.z);
 	
 	}
 }

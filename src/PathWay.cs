@@ -21,9 +21,9 @@ public class PathWay : MonoBehaviour {
 	
 		// Update is called once per frame
 		void Update () {
-				// The loop stops before the last node, so the closing segment is never drawn even
-				// when isCircular is set.
-				for(int i=0 ; i<nodes.Length-1 ; i++)
+				// The closing segment from the last node back to the first is drawn only when
+				// isCircular is set.
+				for(int i=0 ; i<(isCircular ? nodes.Length : nodes.Length-1) ; i++)
 				{		
 						// Subtracting Vector3.down raises each line by one unit so it stays
 						// visible above the nodes.

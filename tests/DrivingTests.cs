@@ -151,13 +151,17 @@ public class DrivingTests : HostTest
 		Play.Mouse(At(0f, 5f), true);
 		Play.Near(new Vector3(0f, 3f, 10f), knob.transform.position);
 		Play.Near(new Vector3(0f, 1.5f, 0f), knob.GetPosition());
-		Assert.Equal(0.3f, hero.transform.position.z, 3);
+		Assert.Equal(0.15f, hero.transform.position.z, 3);
 
 		Play.Mouse(At(5f, 0f), true);
 		Assert.Equal(1.5f, hero.transform.eulerAngles.y, 3);
 		Play.Mouse(At(0f, -5f), true);
 		Assert.Equal(181.5f, hero.transform.eulerAngles.y, 3);
 		Assert.Equal(178.5f, hero.transform.GetChild(0).localEulerAngles.y, 3);
+		Vector3 turned = hero.transform.position;
+		Play.Mouse(At(0f, -5f), true);
+		Vector3 moved = hero.transform.position - turned;
+		Play.Near(hero.transform.forward * 0.15f, new Vector3(moved.x, 0f, moved.z));
 		Play.Mouse(At(0f, -5f), false);
 		Play.Near(new Vector3(0f, 0f, 10f), knob.transform.position);
 		Assert.Equal(Quaternion.identity, hero.transform.GetChild(0).localRotation);

@@ -63,7 +63,7 @@ public class MotionTests : HostTest
 		Assert.Equal(30f, arrow.transform.localEulerAngles.z, 3);
 		Play.Near(new Vector3(3f, 50f, 4f), turning.position);
 		Assert.Equal(30f, turning.eulerAngles.y, 3);
-		Play.Near(new Vector3(3f, 3f, 4f), fishes.transform.position);
+		Play.Near(new Vector3(3f, 0f, 4f), fishes.transform.position);
 		Play.Near(new Vector3(3f, 40f, 4f), radar.transform.position);
 		Assert.Equal(30f, planeId.transform.eulerAngles.z, 3);
 		float[] turned = { spin[0].eulerAngles.z, spin[1].eulerAngles.y, spin[2].eulerAngles.z, spin[3].eulerAngles.z, spin[4].eulerAngles.z, spin[5].eulerAngles.y };
