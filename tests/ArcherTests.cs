@@ -112,11 +112,7 @@ public class ArcherTests : HuntScene
 		EngineHost.Collide(Archer.gameObject, Water, Vector3.zero, Vector3.up);
 		Assert.Equal("Mission Failed!", Strip.GetComponentInChildren<Text>().text);
 		Assert.False(Root.Canvas_Archer_.activeSelf || Root.BoatCanvas_.activeSelf || Root.PauseCanvas.activeSelf);
-		EngineHost.Run(1.9f);
-		Assert.Empty(EngineHost.loadedScenes);
-		EngineHost.Run(0.2f);
-		Assert.Equal("falied", PlayerPrefs.GetString("levelState"));
-		Assert.Equal("GameOver", Application.loadedLevelName);
+		GameOverAfter(2f, "falied");
 	}
 
 	[Fact]

@@ -123,6 +123,18 @@ public abstract class HuntScene : HostTest, System.IDisposable
 		return f;
 	}
 
+	/// <summary>
+	/// Nothing loads until the delay has passed; then levelState is saved and GameOver loads.
+	/// </summary>
+	protected static void GameOverAfter(float delay, string state)
+	{
+		EngineHost.Run(delay - 0.1f);
+		Assert.Empty(EngineHost.loadedScenes);
+		EngineHost.Run(0.2f);
+		Assert.Equal(state, PlayerPrefs.GetString("levelState"));
+		Assert.Equal("GameOver", Application.loadedLevelName);
+	}
+
 	protected Sprite Cross(MonoBehaviour f)
 	{
 		return ((GameObject)f.GetType().GetField("crossair").GetValue(f)).GetComponent<Image>().sprite;
@@ -213,11 +225,7 @@ public class HuntTests : HuntScene
 		Zones[1].SendMessage("Shark_Killing_Status");
 		Assert.Equal("Level Completed!!!", Strip.GetComponentInChildren<Text>().text);
 		Assert.False(Root.SkubaCanvas.activeSelf || Sharks[1].activeSelf);
-		EngineHost.Run(2.9f);
-		Assert.Empty(EngineHost.loadedScenes);
-		EngineHost.Run(0.2f);
-		Assert.Equal("completed", PlayerPrefs.GetString("levelState"));
-		Assert.Equal("GameOver", Application.loadedLevelName);
+		GameOverAfter(3f, "completed");
 	}
 
 	[Fact]
@@ -238,11 +246,7 @@ public class HuntTests : HuntScene
 		Assert.Equal(new[] { "PA_SharkKnockBackClip", "PA_SharkSnapClip", "PA_SharkBiteClip", "PA_SharkBiteClip", "PA_SharkBiteClip" }, anim.queue);
 		Assert.True(HuntCam.activeSelf);
 		Assert.False(Root.SkubaCanvas.activeSelf || Root.ShootCanvas.activeSelf);
-		EngineHost.Run(2.9f);
-		Assert.Empty(EngineHost.loadedScenes);
-		EngineHost.Run(0.2f);
-		Assert.Equal("falied", PlayerPrefs.GetString("levelState"));
-		Assert.Equal("GameOver", Application.loadedLevelName);
+		GameOverAfter(3f, "falied");
 	}
 
 	[Fact]
