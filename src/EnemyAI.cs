@@ -95,8 +95,8 @@ public class EnemyAI : MonoBehaviour
 		
 		
 
-			GameObject ClonePrefab = (Instantiate(BloodPrefab, PlayerDiver.transform.position, PlayerDiver.transform.rotation)) as GameObject;
-			Destroy(ClonePrefab, 0.5f);
+			GameObject bloodEffect = Instantiate(BloodPrefab, PlayerDiver.transform.position, PlayerDiver.transform.rotation) as GameObject;
+			Destroy(bloodEffect, 0.5f);
 
 			// Every player collision starts its own timer. The level switches to GameOver 3
 			// seconds after each one.

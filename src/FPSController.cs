@@ -281,8 +281,8 @@ public class FPSController : MonoBehaviour
                     #endregion
                     Player_Obj.GetComponent<AudioSource>().PlayOneShot(GunSound);
 
-                    GameObject ClonePrefab = (Instantiate(BloodPrefab, hit.collider.transform.position, hit.collider.transform.rotation)) as GameObject;
-                    Destroy(ClonePrefab, 0.5f);
+                    GameObject bloodEffect = Instantiate(BloodPrefab, hit.collider.transform.position, hit.collider.transform.rotation) as GameObject;
+                    Destroy(bloodEffect, 0.5f);
 
                     // Child 3's x scale acts as health and each hit removes 0.33. Starting from 1
                     // it goes 0.67, 0.34, 0.01, so the third hit drops it below 0.09 and kills.

@@ -26,10 +26,10 @@ public class MissileLauncherCSharp : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// This is integer division before the float conversion, e.g. a width of 1281 gives 640.
-		float xxx = Screen.width/2;
-		float yyy = Screen.height/2;
+		float screenCenterX = Screen.width/2;
+		float screenCenterY = Screen.height/2;
 		// if I want to have a ray in between for tracking enemy fighters
-		Ray PlayerCameraPoint = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
+		Ray PlayerCameraPoint = PlayerCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
 		
 		
 			if (Input.touchCount > 0)

@@ -31,16 +31,16 @@ public class MissileLauncherScriptInZoom : MonoBehaviour {
 	/// <summary>
 	/// Read once at Start, so a later change of screen size is not picked up here.
 	/// </summary>
-	float xxx;
-	float yyy;
+	float screenCenterX;
+	float screenCenterY;
 
 	public GameObject Muzzle1;
 	public GameObject Muzzle2;
 	// Use this for initialization
 	void Start () {
 
-		xxx = Screen.width/2;
-		yyy = Screen.height/2;
+		screenCenterX = Screen.width/2;
+		screenCenterY = Screen.height/2;
 		// The muzzle flashes start hidden and are shown only by FireMachineGunShot.
 		Muzzle1.SetActive (false);
 		Muzzle2.SetActive (false);
@@ -58,9 +58,9 @@ public class MissileLauncherScriptInZoom : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// if I want to have a ray in between for tracking enemy fighters
-		Ray PlayerCameraPoint = PlayerCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
+		Ray PlayerCameraPoint = PlayerCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
 
-		Ray MachineGunCameraPoint = MachineGunCamera.ScreenPointToRay(new Vector3(xxx,yyy,0));
+		Ray MachineGunCameraPoint = MachineGunCamera.ScreenPointToRay(new Vector3(screenCenterX,screenCenterY,0));
 
 		RaycastHit crossHairhit;
 		if (Physics.Raycast (MachineGunCameraPoint, out crossHairhit)) {

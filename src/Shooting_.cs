@@ -250,8 +250,8 @@ if(hit.collider.tag =="NavyShip" || hit.collider.tag =="Submarine"){
 
 			hit.collider.GetComponent<EnemyAI>().enabled = true;
 			Player_Obj.GetComponent<AudioSource>().PlayOneShot(GunSound);
-			GameObject c = Instantiate(BloodPrefab,hit.collider.transform.position,hit.collider.transform.rotation) as GameObject;
-			Destroy(c,0.5f);
+			GameObject bloodEffect = Instantiate(BloodPrefab,hit.collider.transform.position,hit.collider.transform.rotation) as GameObject;
+			Destroy(bloodEffect,0.5f);
 
 			foreach(Transform child in hit.collider.gameObject.transform){
 
