@@ -104,7 +104,7 @@ public class GunSelection : MonoBehaviour
 		{
 			LockDialogue_.SetActive(false);
 			// The chosen gun's name is saved under "SelectedWeapon" for the scene that loads next.
-			PlayerPrefs.SetString("SelectedWeapon", Guns_[currentIndex].name.ToString());
+			PlayerPrefs.SetString("SelectedWeapon", Guns_[currentIndex].name);
 			PlayerPrefs.Save();
 			Debug.Log(PlayerPrefs.GetString("SelectedWeapon"));
 			Loading_.SetActive(true);

@@ -39,10 +39,9 @@ public class HealthBarManager : MonoBehaviour {
 
 	public void ManageHealthBar()
 	{
-		float size =0;
 		// Each hit removes TurretMissileHitPlayerHealthFactor / playerTotalHealth of the bar's x
 		// scale; e.g. 5/100 takes off 0.05 per hit.
-		size = (Constants.TurretMissileHitPlayerHealthFactor)/(Constants.playerTotalHealth);
+		float size = Constants.TurretMissileHitPlayerHealthFactor/Constants.playerTotalHealth;
 		
 		if(HealthBar)
 		{
@@ -63,8 +62,6 @@ public class HealthBarManager : MonoBehaviour {
 	/// </summary>
 	public void ManageHealthBarMine()
 	{
-		float size =0;
-		
 		if(HealthBar)
 		{
 			HealthBar.SetActive(false);

@@ -103,7 +103,7 @@ public class JoyStick : MonoBehaviour {
 	public Vector3 GetPosition()
 	{
 		// Offset scaled so full deflection gives 1.5; e.g. radius 3 and offset 3 returns 1.5.
-		return (transform.position - oldPosition) / radius * 1.5f ;;
+		return (transform.position - oldPosition) / radius * 1.5f ;
 	}
 	
 	void OnMouseDownEvent (Vector2 touch) 

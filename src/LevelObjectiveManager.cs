@@ -27,7 +27,7 @@ public class LevelObjectiveManager : MonoBehaviour {
 		TotalKilled = 0;
 		// The zone's display name is the GameObject name, so renaming the object changes the
 		// on-screen text.
-		Zone_Text.text = gameObject.name.ToString ();
+		Zone_Text.text = gameObject.name;
 		Target_Text.text = CurrentZoneTarget_Kill.ToString();
 		TotalKilled_Text.text = TotalKilled.ToString();
 

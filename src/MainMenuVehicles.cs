@@ -14,16 +14,12 @@ public class MainMenuVehicles : MonoBehaviour {
 	void Start () {
 		// spawnPoints and vehicles each need at least four entries; vehicles[i] spawns at
 		// spawnPoints[i].
-		Vector3 temp = spawnPoints[0].transform.position ;
-		Vector3 temp1 = spawnPoints[1].transform.position ;
-		Vector3 temp2 = spawnPoints[2].transform.position ;
-		Vector3 temp3 = spawnPoints[3].transform.position ;
 		// Vehicles 0 and 3 get +90 degrees yaw and vehicles 1 and 2 get -90, so the two pairs face
 		// opposite ways.
-		newVehicle = Instantiate(vehicles[0] , temp , Quaternion.Euler(0f , 90 , 0)) as GameObject ;
-		newVehicle1 = Instantiate(vehicles[1] , temp1 , Quaternion.Euler(0f , -90 , 0)) as GameObject ;
-		newVehicle2 = Instantiate(vehicles[2] , temp2 , Quaternion.Euler(0f , -90 , 0)) as GameObject ;
-		newVehicle3 = Instantiate(vehicles[3] , temp3 , Quaternion.Euler(0f , 90 , 0)) as GameObject ;
+		newVehicle = Instantiate(vehicles[0] , spawnPoints[0].transform.position , Quaternion.Euler(0f , 90 , 0)) as GameObject ;
+		newVehicle1 = Instantiate(vehicles[1] , spawnPoints[1].transform.position , Quaternion.Euler(0f , -90 , 0)) as GameObject ;
+		newVehicle2 = Instantiate(vehicles[2] , spawnPoints[2].transform.position , Quaternion.Euler(0f , -90 , 0)) as GameObject ;
+		newVehicle3 = Instantiate(vehicles[3] , spawnPoints[3].transform.position , Quaternion.Euler(0f , 90 , 0)) as GameObject ;
 
 	}
 	

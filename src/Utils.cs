@@ -14,13 +14,13 @@ public class Utils
 	/// </summary>
 	public static float getX(float valX)
 	{
-		float x=(float)valX/800*100;
+		float x=valX/800*100;
 		return x/100*Screen.width;
 	}
 	
 	public static float getY(float valY)
 	{
-		float y=(float)valY/480*100;
+		float y=valY/480*100;
 		return y/100*Screen.height;
 	}
 
@@ -36,13 +36,13 @@ public class Utils
 	
 	public static float percX(float valX)
 	{
-		float x=(float)valX/800*100;
+		float x=valX/800*100;
 		return x/100*Screen.width;
 	}
 	
 	public static float percY(float valY)
 	{
-		float y=(float)valY/480*100;
+		float y=valY/480*100;
 		return y/100*Screen.height;
 	}
 	
