@@ -58,7 +58,7 @@ public class FinalSceneScript : MonoBehaviour {
 			
 			// Finishing level 10 wraps to 1, so UnlockedLevel only advances when it equals 1 then,
 			// and stays at 1.
-			if(current == 10){
+			if(current == GameConfigurations.TotalLevels){
 				current = 1;
 				before = 1;
 			}
@@ -77,7 +77,7 @@ public class FinalSceneScript : MonoBehaviour {
 		
 		Debug.Log(PlayerPrefs.GetString("levelState") + "pppppppppppppppppppppp");
 		// Level 10 hides Next and moves Restart into its slot.
-		if(PlayerPrefs.GetInt("level") == 10){
+		if(PlayerPrefs.GetInt("level") == GameConfigurations.TotalLevels){
 						next.SetActive(false);
 						restart.transform.position = next.transform.position;
 				} else {

@@ -76,7 +76,7 @@ public class HeliMissileBulletHandler : MonoBehaviour
 			                    contact.point + contact.normal * 5f, 
 			            Quaternion.identity), 2f);
 			
-			Constants.playerHealth -= 5;
+			Constants.playerHealth -= Constants.TurretMissileHitPlayerHealthFactor;
 			GameObject.Find("Broadcaster").SendMessage("HeliBulletCollision");
 		}
 	}

@@ -63,7 +63,7 @@ public class UIButtonHelper : MonoBehaviour {
 	{
 		Debug.Log("[UIButtonHelper]           LoadNext_Level");
 		// Level numbers wrap from 10 back to 1.
-		if(GameManager.instance.LevelNumber == 10)
+		if(GameManager.instance.LevelNumber == GameConfigurations.TotalLevels)
 		{
 			GameManager.instance.LevelNumber = 1;
 		}

@@ -43,7 +43,7 @@ public class UI_LevelManager_Templete1 : MonoBehaviour {
 		// because GetInt returns 0 for a missing key.
 		PlayerPrefs.SetInt("level", 1);
 		if(PlayerPrefs.GetInt("UnlockedLevel") == 0)
-			PlayerPrefs.SetInt("UnlockedLevel", 1);
+			PlayerPrefs.SetInt("UnlockedLevel", GameConfigurations.UnlockedLevelsAtStart);
 		Debug.Log("Unlocked level are :"+ PlayerPrefs.GetInt ("UnlockedLevel"));
 		if (PlayerPrefs.GetInt("level") <= PlayerPrefs.GetInt("UnlockedLevel"))
 		{
